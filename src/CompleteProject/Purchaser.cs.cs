@@ -28,6 +28,10 @@ namespace CompleteProject
             {
                 InitializePurchasing();
             }
+            else
+            {
+                OnInitialized(m_StoreController, m_StoreExtensionProvider);
+            }
 
         }
 
