@@ -124,7 +124,6 @@ namespace UnityEngine
             newParent?.children.Add(this);
             if (worldPositionStays)
                 position = world;
-            Engine.Refresh(gameObject);
         }
     }
 
