@@ -48,7 +48,7 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            var scripts = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(s => s.enabledState).ToList();
+            var scripts = Scripts().Where(s => s.enabledState).ToList();
             foreach (var script in scripts.Where(s => !s.started))
             {
                 if (!script.enabledState)
@@ -72,7 +72,7 @@ namespace UnityEngine
 
         // Sends a message (OnApplicationPause, OnApplicationQuit) to every enabled script of the scene.
         public static void SendAll(string message, params object[] args) =>
-            Call(objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList(), message, args);
+            Call(Scripts(), message, args);
 
         public static bool Handles(MonoBehaviour script, string message) => Method(script.GetType(), message) != null;
 
@@ -108,6 +108,8 @@ namespace UnityEngine
             foreach (var child in gameObject.transform.children.ToList())
                 Refresh(child.gameObject);
         }
+
+        static List<MonoBehaviour> Scripts() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
         static List<GameObject> Roots() => objects.Where(o => o.transform.parent == null).ToList();
 
