@@ -45,7 +45,7 @@ public class Close_Menu_Button : MonoBehaviour
 
         if (Main_Camera.Instance.Close_Menu)
         {
-            Alpha = -Time.deltaTime * 10f;
+            Alpha -= Time.deltaTime * 10f;
         }
         else if (Alpha < 0.7f)
         {

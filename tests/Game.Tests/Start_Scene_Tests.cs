@@ -59,7 +59,9 @@ public class Start_Scene_Tests : Play
 
         foreach (var close in new[] { "tap Close_Menu", "key escape", "swipe Shop 0 -1" })
         {
-            Do(close, "frames 5");
+            Do(close, "frames 1");
+            Assert.True(Find("Close_Menu").GetComponent<Image>().color.a > 0.3f);
+            Do("frames 4");
             Assert.False(Shown("Menu_Canvas"));
             Assert.True(Position("Menu").y <= -12.4f);
             Assert.True(Shown("Swipe_Icon"));
