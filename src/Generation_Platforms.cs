@@ -41,19 +41,19 @@ public class Generation_Platforms : MonoBehaviour
             Main_Game_Camera.Instance.Openers = 0;
 
             Main_Game_Camera.Score += 1;
-            Coin_Coord = new Vector3(Random.Range(-3.5f, 3.5f), Random.Range(transform.position.y + 28.349998f - 7f, transform.position.y + 28.349998f - 2f), transform.position.z);
+            Coin_Coord = new Vector3(Random.Range(-3.5f, 3.5f), Random.Range(transform.position.y + 9.45f * 3 - 7f, transform.position.y + 9.45f * 3 - 2f), transform.position.z);
 
             if (Random.Range(0, 100) >= 99 && PlayerPrefs.GetInt("Inf_Gold") == 0)
             {
-                Coin_Gold_Coord = new Vector3(Random.Range(-3.5f, 3.5f), Random.Range(transform.position.y + 28.349998f - 7f, transform.position.y + 28.349998f - 2f), transform.position.z);
+                Coin_Gold_Coord = new Vector3(Random.Range(-3.5f, 3.5f), Random.Range(transform.position.y + 9.45f * 3 - 7f, transform.position.y + 9.45f * 3 - 2f), transform.position.z);
                 
                 while (Mathf.Pow(Coin_Coord.x - Coin_Gold_Coord.x, 2) + Mathf.Pow(Coin_Coord.y - Coin_Gold_Coord.y, 2) < 4)
-                    Coin_Gold_Coord = new Vector3(Random.Range(-3.5f, 3.5f), Random.Range(transform.position.y + 28.349998f - 7f, transform.position.y + 28.349998f - 2f), transform.position.z);
+                    Coin_Gold_Coord = new Vector3(Random.Range(-3.5f, 3.5f), Random.Range(transform.position.y + 9.45f * 3 - 7f, transform.position.y + 9.45f * 3 - 2f), transform.position.z);
 
                 Instantiate(Coin_Gold_GameObject, Coin_Gold_Coord, Quaternion.identity);
             }
 
-            Coord_Y = transform.position.y + 28.349998f;
+            Coord_Y = transform.position.y + 9.45f * 3;
             Platform_L_Coord = new Vector3(-8f, Coord_Y, transform.position.z);
             Platform_R_Coord = new Vector3(8f, Coord_Y, transform.position.z);
             
