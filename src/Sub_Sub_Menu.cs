@@ -8,7 +8,7 @@ public class Sub_Sub_Menu : MonoBehaviour
 
 	void Start()
 	{
-		Open_Coord = new Vector3(transform.position.x, (((float)Screen.width / (float)Screen.height) - 0.75f) * 5 - 6.233244f, transform.position.z);
+		Open_Coord = new Vector3(transform.position.x, (((float)Screen.width / Screen.height) - 0.75f) * 5 - 6.233244f, transform.position.z);
 
 		Close_Coord = new Vector3(transform.position.x, -26.86609f, transform.position.z);
 	}
