@@ -4,7 +4,7 @@ public class Hero_Move : MonoBehaviour
 {
     private Vector3 Move_Coord;
     public static Vector3 Hero_Coord;
-    private float Rotation, Side_a, Side_b, Camera, Hero_Speed;
+    private float Rotation, Side_a, Side_b, Click_X, Hero_Speed;
 
     private void OnEnable()
     {
@@ -36,16 +36,16 @@ public class Hero_Move : MonoBehaviour
             transform.position = Vector3.Lerp(transform.position, Move_Coord, 1f);
         }
 
-        Camera = Main_Game_Camera.Instance.Click_Coord.x;
-        if (Camera > Main_Game_Camera.Instance.Hero_Limit_Float)
-            Camera = Main_Game_Camera.Instance.Hero_Limit_Float;
-        else if (Camera < -Main_Game_Camera.Instance.Hero_Limit_Float)
-            Camera = -Main_Game_Camera.Instance.Hero_Limit_Float;
+        Click_X = Main_Game_Camera.Instance.Click_Coord.x;
+        if (Click_X > Main_Game_Camera.Instance.Hero_Limit_Float)
+            Click_X = Main_Game_Camera.Instance.Hero_Limit_Float;
+        else if (Click_X < -Main_Game_Camera.Instance.Hero_Limit_Float)
+            Click_X = -Main_Game_Camera.Instance.Hero_Limit_Float;
 
         if (!Main_Game_Camera.Instance.Paused && !Main_Game_Camera.Instance.Lose && !Main_Game_Camera.Instance.Special_Paused)
         {
-            Side_a = Mathf.Pow(Mathf.Pow(transform.position.x - Camera, 2), 1f / 2f);
-            Side_b = Mathf.Pow(Mathf.Pow(transform.position.x - Camera, 2) + 1.3f, 1f / 2f);
+            Side_a = Mathf.Pow(Mathf.Pow(transform.position.x - Click_X, 2), 1f / 2f);
+            Side_b = Mathf.Pow(Mathf.Pow(transform.position.x - Click_X, 2) + 1.3f, 1f / 2f);
             Rotation = Side_a / Side_b;
             Rotation = Mathf.Acos(Rotation);
             Rotation *= Mathf.Rad2Deg;
@@ -54,7 +54,7 @@ public class Hero_Move : MonoBehaviour
             if (Rotation < -10.5f)
                 Rotation = -10.5f;
 
-            if (transform.position.x - Camera >= 0)
+            if (transform.position.x - Click_X >= 0)
                 Rotation *= -1f;
 
             transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(0, 0, Rotation), 0.93f);
