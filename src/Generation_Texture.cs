@@ -3,7 +3,7 @@ using UnityEngine;
 public class Generation_Texture : MonoBehaviour
 {
     private Vector3 Move_Coord, Level_Coord;
-    private int Random_Int, Level_Border_Int, Level_Back_Int, Level_Border_Int_2, Level_Back_Int_2;
+    private int Random_Int, Level_Border_Int, Level_Back_Int, Chosen_Border_Int, Chosen_Back_Int;
     private GameObject Level_Border, Level_Back;
     public GameObject[] Level_Back_GameObject, Level_Border_GameObject;
 
@@ -13,10 +13,10 @@ public class Generation_Texture : MonoBehaviour
             Generate();
     }
 
-    private void Init(int Border_Int, int Back_Int)
+    private void Choose(int Border_Int, int Back_Int)
     {
-        Level_Border_Int_2 = Border_Int;
-        Level_Back_Int_2 = Back_Int;
+        Chosen_Border_Int = Border_Int;
+        Chosen_Back_Int = Back_Int;
     }
 
     private void Generate()
@@ -47,7 +47,7 @@ public class Generation_Texture : MonoBehaviour
                     Level_Back_Int = 5;
                     break;
             }
-            Init(Level_Border_Int, Level_Back_Int);
+            Choose(Level_Border_Int, Level_Back_Int);
             Level_Border_Int = 9;
             Level_Back_Int = 8;
         }
@@ -85,7 +85,7 @@ public class Generation_Texture : MonoBehaviour
                     Level_Back_Int = 11;
                     break;
             }
-            Init(Level_Border_Int, Level_Back_Int);
+            Choose(Level_Border_Int, Level_Back_Int);
             Level_Border_Int = 17;
             Level_Back_Int = 12;
         }
@@ -127,7 +127,7 @@ public class Generation_Texture : MonoBehaviour
                     Level_Back_Int = 15;
                     break;
             }
-            Init(Level_Border_Int, Level_Back_Int);
+            Choose(Level_Border_Int, Level_Back_Int);
             Level_Border_Int = 26;
             Level_Back_Int = 16;
         }
@@ -157,7 +157,7 @@ public class Generation_Texture : MonoBehaviour
                     Level_Back_Int = 23;
                     break;
             }
-            Init(Level_Border_Int, Level_Back_Int);
+            Choose(Level_Border_Int, Level_Back_Int);
             Level_Border_Int = 36;
             Level_Back_Int = 24;
         }
@@ -177,11 +177,11 @@ public class Generation_Texture : MonoBehaviour
                     break;
             }
             Level_Back_Int = 26;
-            Init(Level_Border_Int, Level_Back_Int);
+            Choose(Level_Border_Int, Level_Back_Int);
         }
         else
         {
-            Init(Level_Border_Int, Level_Back_Int);
+            Choose(Level_Border_Int, Level_Back_Int);
             Level_Border_Int += 1;
             Level_Back_Int += 1;
         }
@@ -192,7 +192,7 @@ public class Generation_Texture : MonoBehaviour
         Level_Coord = new Vector3(0f, transform.position.y + 28.35f, transform.position.z);
 
         transform.position = Vector3.Lerp(transform.position, Move_Coord, 2f);
-        Instantiate(Level_Border_GameObject[Level_Border_Int_2], Level_Coord, Quaternion.identity);
-        Instantiate(Level_Back_GameObject[Level_Back_Int_2], Level_Coord, Quaternion.identity);
+        Instantiate(Level_Border_GameObject[Chosen_Border_Int], Level_Coord, Quaternion.identity);
+        Instantiate(Level_Back_GameObject[Chosen_Back_Int], Level_Coord, Quaternion.identity);
     }
 }
