@@ -7,7 +7,7 @@ using Xunit;
 public class Game_Scene_Tests : Play
 {
     [Fact]
-    public void J13_the_game_shows_the_selected_hero_in_the_saved_language()
+    public void The_game_shows_the_selected_hero_in_the_saved_language()
     {
         Load("Game", "Start_Level=3", "Hero_Selected=Robot_Red", "Language=Ukr", "Volume=0");
         Assert.Equal("Robot_Red", Find("Robot").GetComponent<SpriteRenderer>().sprite.name);
@@ -23,7 +23,7 @@ public class Game_Scene_Tests : Play
     }
 
     [Fact]
-    public void J14_the_tutorial_shows_the_hero_the_coin_and_the_doors()
+    public void The_tutorial_shows_the_hero_the_coin_and_the_doors()
     {
         Load("Game", "Start_Level=2");
         Do("frames 10");
@@ -49,7 +49,7 @@ public class Game_Scene_Tests : Play
     }
 
     [Fact]
-    public void J14_no_skips_the_tutorial()
+    public void No_skips_the_tutorial()
     {
         Load("Game", "Start_Level=0");
         Do("tap No", "frames 10");
@@ -61,7 +61,7 @@ public class Game_Scene_Tests : Play
     }
 
     [Fact]
-    public void J15_the_hero_flies_through_doors_within_its_limit()
+    public void The_hero_flies_through_doors_within_its_limit()
     {
         Load("Game", "Start_Level=3");
         Do("touch 5 0", "frames 2");
@@ -91,7 +91,7 @@ public class Game_Scene_Tests : Play
     }
 
     [Fact]
-    public void J16_energy_opens_the_next_door_and_gold_counts()
+    public void Energy_opens_the_next_door_and_gold_counts()
     {
         Load("Game", "Start_Level=3");
         Take_Coin();
@@ -106,7 +106,7 @@ public class Game_Scene_Tests : Play
     }
 
     [Fact]
-    public void J17_a_closed_door_loses_with_a_new_record()
+    public void A_closed_door_loses_with_a_new_record()
     {
         Load("Game", "Start_Level=3");
         Pass_Door();
@@ -119,7 +119,7 @@ public class Game_Scene_Tests : Play
     }
 
     [Fact]
-    public void J17_a_crash_below_the_record_is_no_new_record()
+    public void A_crash_below_the_record_is_no_new_record()
     {
         Load("Game", "Start_Level=3", "Best_Score=5");
         Crash();
@@ -130,7 +130,7 @@ public class Game_Scene_Tests : Play
     }
 
     [Fact]
-    public void J18_gold_revives_after_a_countdown_at_a_doubling_price()
+    public void Gold_revives_after_a_countdown_at_a_doubling_price()
     {
         Load("Game", "Start_Level=3", "Gold_Balance=2");
         Crash();
@@ -152,7 +152,7 @@ public class Game_Scene_Tests : Play
     }
 
     [Fact]
-    public void J18_the_revive_price_stops_doubling_at_64()
+    public void The_revive_price_stops_doubling_at_64()
     {
         Load("Game", "Start_Level=3", "Gold_Balance=100");
         Main_Game_Camera.ReHeal_Int = 64;
@@ -166,7 +166,7 @@ public class Game_Scene_Tests : Play
     }
 
     [Fact]
-    public void J19_reload_starts_again_and_home_shows_the_record()
+    public void Reload_starts_again_and_home_shows_the_record()
     {
         Load("Game", "Start_Level=3");
         Pass_Door();
@@ -183,7 +183,7 @@ public class Game_Scene_Tests : Play
     }
 
     [Fact]
-    public void J20_pause_stands_everything_until_play()
+    public void Pause_stands_everything_until_play()
     {
         Load("Game", "Start_Level=3");
         Do("frames 5", "key escape");
@@ -205,7 +205,7 @@ public class Game_Scene_Tests : Play
     }
 
     [Fact]
-    public void J21_the_game_is_saved_when_left_and_found_at_the_next_start()
+    public void The_game_is_saved_when_left_and_found_at_the_next_start()
     {
         var file = Path.GetTempFileName();
         try
@@ -230,7 +230,7 @@ public class Game_Scene_Tests : Play
     }
 
     [Fact]
-    public void J21_quitting_keeps_the_best_score()
+    public void Quitting_keeps_the_best_score()
     {
         Load("Game", "Start_Level=3");
         Pass_Door();

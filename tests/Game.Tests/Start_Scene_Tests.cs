@@ -8,7 +8,7 @@ using Xunit;
 public class Start_Scene_Tests : Play
 {
     [Fact]
-    public void J1_first_launch_asks_the_language()
+    public void First_launch_asks_the_language()
     {
         Load("Start");
         Assert.True(Shown("Start_Language"));
@@ -22,7 +22,7 @@ public class Start_Scene_Tests : Play
     }
 
     [Fact]
-    public void J2_first_launch_asks_the_sound()
+    public void First_launch_asks_the_sound()
     {
         Load("Start", "Start_Level=1", "Language=Eng");
         Assert.True(Shown("Start_Volume"));
@@ -35,7 +35,7 @@ public class Start_Scene_Tests : Play
     }
 
     [Fact]
-    public void J3_a_tap_after_the_fade_in_plays()
+    public void A_tap_after_the_fade_in_plays()
     {
         Load("Start", "Start_Level=3");
         Do("tap Main_Button", "frames 12");
@@ -50,7 +50,7 @@ public class Start_Scene_Tests : Play
     }
 
     [Fact]
-    public void J4_the_menu_opens_by_swipe_or_bottom_tap_and_closes_three_ways()
+    public void The_menu_opens_by_swipe_or_bottom_tap_and_closes_three_ways()
     {
         Open_Menu();
         Assert.True(Shown("Menu_Canvas"));
@@ -71,7 +71,7 @@ public class Start_Scene_Tests : Play
     }
 
     [Fact]
-    public void J5_sub_menus_open_close_and_escape_closes_the_deepest_first()
+    public void Sub_menus_open_close_and_escape_closes_the_deepest_first()
     {
         Open_Menu();
         Do("tap Heroes", "frames 10");
@@ -89,7 +89,7 @@ public class Start_Scene_Tests : Play
     }
 
     [Fact]
-    public void J6_the_menu_volume_flips_the_sound()
+    public void The_menu_volume_flips_the_sound()
     {
         Open_Menu();
         foreach (var (volume, sprite) in new[] { (0, "Volume_Off"), (1, "Volume_On") })
@@ -102,7 +102,7 @@ public class Start_Scene_Tests : Play
     }
 
     [Fact]
-    public void J7_a_new_language_translates_and_closes_the_menu_the_chosen_one_does_nothing()
+    public void A_new_language_translates_and_closes_the_menu_the_chosen_one_does_nothing()
     {
         Open_Menu("Language=Eng");
         Do("tap Language", "frames 10", "tap Eng", "frames 5");
@@ -116,7 +116,7 @@ public class Start_Scene_Tests : Play
     }
 
     [Fact]
-    public void J8_a_hero_is_bought_for_coins_selected_and_unaffordable_ones_are_grey()
+    public void A_hero_is_bought_for_coins_selected_and_unaffordable_ones_are_grey()
     {
         Open_Menu("Main_Balance=2500");
         Do("tap Heroes", "frames 10", "tap Robots", "frames 10");
@@ -142,7 +142,7 @@ public class Start_Scene_Tests : Play
     }
 
     [Fact]
-    public void J8_eco_robot_costs_gold_and_escape_closes_its_popup()
+    public void Eco_robot_costs_gold_and_escape_closes_its_popup()
     {
         Open_Menu("Gold_Balance=10");
         Do("tap Heroes", "frames 10", "tap Robots", "frames 10", "tap Eco_Robot");
@@ -157,7 +157,7 @@ public class Start_Scene_Tests : Play
     }
 
     [Fact]
-    public void J9_the_shop_shows_the_store_prices_and_the_store_declines()
+    public void The_shop_shows_the_store_prices_and_the_store_declines()
     {
         Open_Menu();
         Do("tap Shop", "frames 10", "tap Store", "frames 10");
@@ -171,7 +171,7 @@ public class Start_Scene_Tests : Play
     }
 
     [Fact]
-    public void J9_paid_packs_fill_the_balances_and_grey_their_buttons()
+    public void Paid_packs_fill_the_balances_and_grey_their_buttons()
     {
         Open_Menu();
         Do("tap Shop", "frames 10", "tap Store", "frames 10");
@@ -188,7 +188,7 @@ public class Start_Scene_Tests : Play
     }
 
     [Fact]
-    public void J10_balances_are_short_and_full_while_swiped()
+    public void Balances_are_short_and_full_while_swiped()
     {
         Load("Start", "Start_Level=3", "Main_Balance=1500", "Gold_Balance=2500000");
         Do("frames 1");
@@ -203,7 +203,7 @@ public class Start_Scene_Tests : Play
     }
 
     [Fact]
-    public void J11_the_start_screen_moves()
+    public void The_start_screen_moves()
     {
         Load("Start", "Start_Level=3");
         Do("frames 130");
@@ -222,7 +222,7 @@ public class Start_Scene_Tests : Play
     }
 
     [Fact]
-    public void J12_purchaser_asks_for_gold_and_restores_only_on_apple()
+    public void Purchaser_asks_for_gold_and_restores_only_on_apple()
     {
         Load("Start", "Start_Level=3");
         Do("frames 1");
